@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[System.Serializable]
+public class textReplace: MonoBehaviour {
+
+	public GUIText targetGuiText;
+	
+
+	void Start () {
+	}
+
+	void Update () {
+	}
+}

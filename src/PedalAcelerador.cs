@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class PedalAcelerador : MonoBehaviour {
+    
+    public int forward = 0; // 1 => si es que esta apretado, 0 => si es que no esta apretado
+  
+    public void Update () {
+    
+    forward = 0;
+    guiTexture.color = new Color(guiTexture.color.r, guiTexture.color.g, guiTexture.color.b, 0.2f);
+    
+    if (Input.GetKey(KeyCode.W)) { 
+                    guiTexture.color = new Color(guiTexture.color.r, guiTexture.color.g, guiTexture.color.b, 0.35f);
+                    forward = 1;
+                }  
+	    
+	       // si se esta ejecutando la aplicacion en iOS o Android => Recorro los posibles touches (dedos apoyados en la pantalla)
+        if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
+            foreach (Touch t in Input.touches) {
+
+				// si el touch (dedo apoyado sobre la pantalla) colisiona con el boton del pedal de acelerador = > si es que lo toca o si el dedo se esta actualmente moviendo sobre el pedal de acelerador
+                if (guiTexture.HitTest(t.position)) { 
+
+                    guiTexture.color = new Color(guiTexture.color.r, guiTexture.color.g, guiTexture.color.b, 0.35f);
+                    forward = 1;
+                }                  
+            }
+        } 
+        
+        // Sino, si se esta ejecutando el juego en Windows, MacOSX, WindowsWebPlayer  y el click del mouse colisiona con el boton del pedal de acelerador = > si es que lo toca o si el mouse se esta actualmente moviendo sobre el pedal de acelerador
+        else if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition)) { 
+            guiTexture.color = new Color(guiTexture.color.r, guiTexture.color.g, guiTexture.color.b, 0.35f);
+            forward = 1;
+        }   
+    }
+}
