@@ -43,6 +43,7 @@ public class LoadLevelButton : MonoBehaviour {
 	public void CargarNivel(string levelToLoad) {
 		string levelPath = "level_"+levelToLoad;
 		GameManager.levelToLoad = levelPath;
+		GameManager.currentLevel = int.Parse(levelToLoad);
 		Application.LoadLevel("loading");
 	}
 }

@@ -10,6 +10,8 @@ public class BotonEngancharDesenganchar : MonoBehaviour {
 	private float newCameraPivotPosition;
 
 	public virtual void Start () {
+		newCameraPosition = smoothFollow.distance;
+		newCameraPivotPosition = smoothFollow.height;
 		NearCamera();
 	}
 	
@@ -47,11 +49,13 @@ public class BotonEngancharDesenganchar : MonoBehaviour {
 	}
 	
 	public virtual void FarCamera(){
-
+		smoothFollow.distance = newCameraPosition * 2;
+		smoothFollow.height = newCameraPivotPosition * 2;
 	}
 	
 	public virtual void NearCamera(){
-
+		smoothFollow.distance = newCameraPosition;
+		smoothFollow.height = newCameraPivotPosition;
 	}
 	
 }
