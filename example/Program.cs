@@ -8,7 +8,7 @@ Host.Frame();
 MostrarGrilla();
 Host.Frame();
 Escenas.ClicMundo(GameObject.Find("1/1"));
-Escenas.Jugar(1);
+Escenas.Jugar(1.2f);
 Debug.Log("== " + Application.loadedLevelName);
 Escenas.Cargando();
 Host.Frame();
