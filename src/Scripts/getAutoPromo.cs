@@ -16,7 +16,7 @@ public class getAutoPromo : MonoBehaviour
     private IEnumerator Start()
     {
         Debug.Log("Chargement url promo");
-        var www = new WWW((string)autopromoURL);
+        var www = new WWW(autopromoURL);
         yield return www;
         if (www.error == null)
         {
@@ -28,21 +28,21 @@ public class getAutoPromo : MonoBehaviour
         }
         else
         {
-            Debug.Log("WWW Error: " + (object)((WWW)www).error);
+            Debug.Log("WWW Error: " + www.error);
         }
-        Debug.Log((string)"Chargement promo pic");
+        Debug.Log("Chargement promo pic");
         // start a download of a given URL
-        Debug.Log((string)"Début chargement");
-        var wwwtexture = new WWW((string)this.picurl);
-        Debug.Log((string)"Loading assigné");
+        Debug.Log("Début chargement");
+        var wwwtexture = new WWW(this.picurl);
+        Debug.Log("Loading assigné");
         // Wait for download to complete
         yield return wwwtexture;
-        Debug.Log((string)"Yield terminié");
+        Debug.Log("Yield terminié");
         // assign texture
         this.banniere.texture = wwwtexture.texture;
         this.banniere.gameObject.SetActive(true);
         this.hasloaded = true;
-        Debug.Log((string)"Banniere chargée");
+        Debug.Log("Banniere chargée");
     }
 
     // Update is called once per frame
@@ -52,30 +52,30 @@ public class getAutoPromo : MonoBehaviour
         {
             var tempColor = this.guiTexture.color;
             tempColor.a = 1;
-            this.guiTexture.color = (Color)tempColor;
+            this.guiTexture.color = tempColor;
             foreach (Touch t in Input.touches)
             {
-                if ((bool)this.guiTexture.HitTest((Vector3)t.position) && t.phase == TouchPhase.Began)
+                if (this.guiTexture.HitTest(t.position) && t.phase == TouchPhase.Began)
                 {
                     tempColor = this.guiTexture.color;
                     tempColor.a = 0.2f;
-                    this.guiTexture.color = (Color)tempColor;
+                    this.guiTexture.color = tempColor;
                     if (!this.hasClicked)
                     {
                         this.hasClicked = true;
-                        Application.OpenURL((string)this.marketurl);
+                        Application.OpenURL(this.marketurl);
                     }
                 }
             }
-            if (Input.GetMouseButton(0) && (bool)this.guiTexture.HitTest(Input.mousePosition))
+            if (Input.GetMouseButton(0) && this.guiTexture.HitTest(Input.mousePosition))
             {
-                var tempColor2 = this.guiTexture.color;
-                tempColor2.a = 0.1f;
-                this.guiTexture.color = (Color)tempColor2;
+                tempColor = this.guiTexture.color;
+                tempColor.a = 0.1f;
+                this.guiTexture.color = tempColor;
                 if (!this.hasClicked)
                 {
                     this.hasClicked = true;
-                    Application.OpenURL((string)this.marketurl);
+                    Application.OpenURL(this.marketurl);
                 }
             }
         }

@@ -89,7 +89,6 @@ public class BtSelect : MonoBehaviour {
 			scale.z = scale.z-0.1f;
 			transform.localScale = scale;
 			
-			var leveltogo = int.Parse(myname);
 			yield return new WaitForSeconds (1);
 			
 				Application.LoadLevel("loading");

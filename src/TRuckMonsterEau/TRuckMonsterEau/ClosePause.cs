@@ -18,7 +18,7 @@ public class ClosePause : MonoBehaviour {
 		}
 				
 		foreach (Touch touch in Input.touches){	
-			if (guiTexture.HitTest (touch.position) &&  touch.phase ==TouchPhase.Began && !clicked && !clicked){		
+			if (guiTexture.HitTest (touch.position) &&  touch.phase ==TouchPhase.Began && !clicked){		
 					
 					clicked=true;
 					guiTexture.color = new Color(guiTexture.color.r, guiTexture.color.g, guiTexture.color.b, 0.1f);

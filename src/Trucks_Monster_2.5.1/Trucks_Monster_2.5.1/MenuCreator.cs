@@ -18,9 +18,8 @@ public class MenuCreator : MonoBehaviour {
 		for(int i = 0 ; i < nbBt ;i++){					
 			float posX = bx+largeurBT*(i%nbColInt);
 			float posY =by-hauteurBT*Mathf.RoundToInt(i/nbColInt);
-			GameObject BtLevel=null;
-			BtLevel=(GameObject)Instantiate(Resources.Load("BtContainer") ,  new Vector3(posX,posY , 0) , Quaternion.identity );
-			string chiffre = ((int)i+1+page).ToString();
+			GameObject BtLevel=(GameObject)Instantiate(Resources.Load("BtContainer") ,  new Vector3(posX,posY , 0) , Quaternion.identity );
+			string chiffre = (i+1+page).ToString();
 			BtLevel.name = chiffre;
 			TextMesh[] tf = BtLevel.GetComponentsInChildren<TextMesh>();
 		    TextMesh LevelText=null;
@@ -30,7 +29,7 @@ public class MenuCreator : MonoBehaviour {
 			}
 			
 			GameObject Lock = GameObject.Find(chiffre+"/Locked");
-			if(int.Parse(GameManager.levelStars[(int)(int.Parse(chiffre) - 1)]) > 0 ){
+			if(int.Parse(GameManager.levelStars[int.Parse(chiffre) - 1]) > 0 ){
 						Lock.gameObject.SetActive(false);
 						LevelText.gameObject.SetActive(true);
 			}else{
@@ -39,7 +38,7 @@ public class MenuCreator : MonoBehaviour {
 			GameObject BtBase = GameObject.Find(chiffre+"/BtBase");
 			BtBase.name = chiffre;
 			GameObject Stars = GameObject.Find(chiffre+"/Stars");
-			Stars.renderer.material.mainTexture = Resources.Load("stars_"+GameManager.levelStars[(int)(int.Parse(chiffre)-1)]) as Texture;
+			Stars.renderer.material.mainTexture = Resources.Load("stars_"+GameManager.levelStars[int.Parse(chiffre)-1]) as Texture;
 			
 			LevelText.text = chiffre;
 		}

@@ -19,7 +19,7 @@ public class PauseBT : MonoBehaviour {
 		}
 				
 		foreach (Touch touch in Input.touches){	
-			if (guiTexture.HitTest (touch.position) && touch.phase==TouchPhase.Began && !clicked && !clicked){		
+			if (guiTexture.HitTest (touch.position) && touch.phase==TouchPhase.Began && !clicked){		
 				
 					clicked=true;
 					

@@ -5,8 +5,7 @@ public class BtWheel : MonoBehaviour {
 	public LevelManager lvlmanager ;
 	
 	public virtual void Start () {
-		GameObject lvlmngObj=GameObject.Find("LevelManager");
-		lvlmanager=lvlmngObj.GetComponent("LevelManager") as LevelManager;
+		lvlmanager=GameObject.Find("LevelManager").GetComponent("LevelManager") as LevelManager;
 	}
 	
 	public virtual void Update () {

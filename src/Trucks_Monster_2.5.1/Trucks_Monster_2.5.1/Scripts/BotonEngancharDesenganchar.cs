@@ -17,11 +17,10 @@ public class BotonEngancharDesenganchar : MonoBehaviour {
 	
 	//Controla la manera en la que los botones de engancha y desengancha actuan
 	public virtual void Update () {
-		bool testBool = true;
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
 			foreach (Touch touch in Input.touches) {
 				if (guiTexture.HitTest (touch.position) && touch.phase == TouchPhase.Began) {
-					if (engancheAcopladoScript.enganchado == testBool  ) { 						
+					if (engancheAcopladoScript.enganchado) { 						
 						truckScript.AttachedTrailer = false;
 						engancheAcopladoScript.Desenganchar ();
 						NearCamera();
@@ -34,7 +33,7 @@ public class BotonEngancharDesenganchar : MonoBehaviour {
 			}
 		} else {
 			if (Input.GetMouseButtonDown (0) && guiTexture.HitTest (Input.mousePosition)) {
-				if (engancheAcopladoScript.enganchado == testBool) {
+				if (engancheAcopladoScript.enganchado) {
 					
 					truckScript.AttachedTrailer = false;
 					engancheAcopladoScript.Desenganchar ();
