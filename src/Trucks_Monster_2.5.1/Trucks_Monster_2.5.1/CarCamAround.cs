@@ -37,15 +37,15 @@ public class CarCamAround : MonoBehaviour {
 	
 		// Set the position of the camera on the x-z plane to:
 		// distance meters behind the target
-		Vector3 tAquiB =target.position;
-		tAquiB -= currentRotation * Vector3.forward * distance;
+		Vector3 wantedPosition =target.position;
+		wantedPosition -= currentRotation * Vector3.forward * distance;
 		
 		// Set the height of the camera
-		tAquiB.y = currentHeight;
-		transform.position=Vector3.Lerp(transform.position, tAquiB, Time.deltaTime*10);
+		wantedPosition.y = currentHeight;
+		transform.position=Vector3.Lerp(transform.position, wantedPosition, Time.deltaTime*10);
 		// Always look at the target
-		Vector3 kjl = target.position;
-		kjl.y=0;
-		transform.LookAt (kjl);
+		Vector3 lookPosition = target.position;
+		lookPosition.y=0;
+		transform.LookAt (lookPosition);
 	}
 }
