@@ -32,7 +32,7 @@ public abstract class Prueba {
 public class MenuTests : Prueba {
 
 	[Fact]
-	public void J1_LaGrillaMuestraLosNivelesAbiertosYCerrados () {
+	public void LaGrillaMuestraLosNivelesAbiertosYCerrados () {
 		GameManager.levelStars[1] = "2";
 		Escenas.Menu();
 		Host.Frame();
@@ -46,7 +46,7 @@ public class MenuTests : Prueba {
 	}
 
 	[Fact]
-	public void J2_LaCamaraPasaDePaginaSinSalirDeLasDos () {
+	public void LaCamaraPasaDePaginaSinSalirDeLasDos () {
 		Escenas.Menu();
 		Host.Frame();
 		Transform camara = GameObject.Find("Main Camera").transform;
@@ -58,7 +58,7 @@ public class MenuTests : Prueba {
 	}
 
 	[Fact]
-	public void J3_BtSelectCargaUnNivelAbiertoUnSegundoDespues () {
+	public void BtSelectCargaUnNivelAbiertoUnSegundoDespues () {
 		Escenas.Menu();
 		Host.Frame();
 		Host.Frame();
@@ -78,7 +78,7 @@ public class MenuTests : Prueba {
 	}
 
 	[Fact]
-	public void J4_LoadLevelButtonMuestraElNivelYLoCarga () {
+	public void LoadLevelButtonMuestraElNivelYLoCarga () {
 		GameObject gameManager = new GameObject("GameManager");
 		gameManager.tag = "GameManager";
 		gameManager.AddComponent<GameManager>();
@@ -104,7 +104,7 @@ public class MenuTests : Prueba {
 	}
 
 	[Fact]
-	public void J5_LoadingCargaElNivelPedido () {
+	public void LoadingCargaElNivelPedido () {
 		GameManager.levelToLoad = "level_3";
 		Escenas.Cargando();
 		Host.Frame();
@@ -112,7 +112,7 @@ public class MenuTests : Prueba {
 	}
 
 	[Fact]
-	public void J6_LosEnlacesAbrenSuUrlUnaVez () {
+	public void LosEnlacesAbrenSuUrlUnaVez () {
 		GameObject camara = new GameObject("Main Camera");
 		camara.tag = "MainCamera";
 		camara.transform.position = new Vector3(0, 0, -10);
@@ -142,7 +142,7 @@ public class MenuTests : Prueba {
 	}
 
 	[Fact]
-	public void J7_LaPromoSeDescargaYAbreSuMercado () {
+	public void LaPromoSeDescargaYAbreSuMercado () {
 		string imagen = new Uri(Path.GetTempFileName()).AbsoluteUri;
 		string promoTxt = Path.GetTempFileName();
 		File.WriteAllText(promoTxt, "market://details?id=dorrara###" + imagen);
@@ -166,7 +166,7 @@ public class MenuTests : Prueba {
 	}
 
 	[Fact]
-	public void J19_LasAnimacionesDeLaEscena () {
+	public void LasAnimacionesDeLaEscena () {
 		Orbit orbit = new GameObject("Orbit").AddComponent<Orbit>();
 		orbit.transform.Rotate(0, 300, 0);
 		Rotate rotate = new GameObject("Rotate").AddComponent<Rotate>();

@@ -10,7 +10,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J8_ElVolanteSigueAlDedoOALaInclinacion () {
+	public void ElVolanteSigueAlDedoOALaInclinacion () {
 		Escenas.Clic(GameObject.Find("BtGyro"));
 		Input.acceleration = new Vector3(0.5f, 0, 0);
 		Host.Frame();
@@ -43,7 +43,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J9_LosPedalesAceleranYFrenan () {
+	public void LosPedalesAceleranYFrenan () {
 		Host.keys.Add(KeyCode.W);
 		Escenas.Jugar(0.04f);
 		Assert.Equal(230f / 4.31f, camion.MiddleLeftWheel.motorTorque, 3);
@@ -61,7 +61,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J10_LaPalancaPoneLaReversa () {
+	public void LaPalancaPoneLaReversa () {
 		GameObject palanca = GameObject.Find("PalancaCambios");
 		Escenas.Clic(palanca);
 		Assert.Equal("PalancaReverse", palanca.guiTexture.texture.name);
@@ -77,7 +77,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J11_LasMarchasSiguenLasRevolucionesYElMotorSuena () {
+	public void LasMarchasSiguenLasRevolucionesYElMotorSuena () {
 		camion.FrontLeftWheel.rpm = camion.FrontRightWheel.rpm = 800;
 		Host.Frame();
 		Assert.Equal(1, camion.CurrentGear);
@@ -90,7 +90,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J12_UnChoqueTerminaElNivel () {
+	public void UnChoqueTerminaElNivel () {
 		GameObject suelo = new GameObject("Ground");
 		suelo.AddComponent<Collider>();
 		camion.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = suelo.collider });
@@ -106,7 +106,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J13_CuatroRuedasEnElLugarYDetenidoGana () {
+	public void CuatroRuedasEnElLugarYDetenidoGana () {
 		GameObject zona = GameObject.Find("ZoneParking");
 		WheelCollider[] ruedas = camion.gameObject.GetComponentsInChildren<WheelCollider>();
 		for (int i = 0; i < 3; i++)
@@ -138,7 +138,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J14_ElCamionEnganchaYDesenganchaElAcoplado () {
+	public void ElCamionEnganchaYDesenganchaElAcoplado () {
 		GameObject enganche = GameObject.Find("EngancheCamion");
 		Collider acoplado = GameObject.Find("EngancheAcoplado").collider;
 		GameObject boton = GameObject.Find("BotonEnganche");
@@ -158,7 +158,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J15_LaCamaraSigueDetrasYEncimaDelCamion () {
+	public void LaCamaraSigueDetrasYEncimaDelCamion () {
 		Transform camara = GameObject.Find("Camera1").transform;
 		Escenas.Jugar(5);
 		Assert.InRange((camara.position - new Vector3(0, 5, -10)).magnitude, 0, 0.05f);
@@ -170,7 +170,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J16_ElBotonCambiaDeCamaraEnCiclo () {
+	public void ElBotonCambiaDeCamaraEnCiclo () {
 		foreach (int activa in new[] { 2, 3, 4, 1 }) {
 			Escenas.Clic(GameObject.Find("CameraControl"));
 			for (int i = 1; i <= 4; i++)
@@ -179,7 +179,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J17_LaPausaDetieneElTiempoHastaVolver () {
+	public void LaPausaDetieneElTiempoHastaVolver () {
 		GameObject pauseBT = GameObject.Find("PauseBT");
 		GameObject panel = pauseBT.GetComponent<PauseBT>().pausePanel;
 		Escenas.Clic(pauseBT);
@@ -199,7 +199,7 @@ public class NivelTests : Prueba {
 	}
 
 	[Fact]
-	public void J18_LosBotonesVuelvenAlMenu () {
+	public void LosBotonesVuelvenAlMenu () {
 		BackHome backHome = Escenas.Boton("BackHome", 0, 300).AddComponent<BackHome>();
 		backHome.SceneToLoad = "main_menu";
 		backHome.ClickSound = GameObject.Find("SonClick").audio;
